@@ -66,11 +66,15 @@ public static class Wallpaper
 
         }
 
+        // The path saved by an effect still in its delay, while the desktop shows the blank
+        private static string savedWallpaperPath;
+
         // Blanks the wallpaper for the given duration, then restores it
         private static async Task ChangeWallpaperWithAnimation(int durationMillis)
         {
-            // Store the current wallpaper path
-            string currentWallpaperPath = GetCurrentWallpaper();
+            // Store the current wallpaper path, or the one an earlier effect saved before its blank
+            string currentWallpaperPath = savedWallpaperPath ?? GetCurrentWallpaper();
+            savedWallpaperPath = currentWallpaperPath;
 
             // Clear the wallpaper
             SystemParametersInfo(SPI_SETDESKWALLPAPER, 0, "", SPIF_UPDATEINIFILE | SPIF_SENDCHANGE);
@@ -80,6 +84,7 @@ public static class Wallpaper
 
             // Restore the stored wallpaper
             SystemParametersInfo(SPI_SETDESKWALLPAPER, 0, currentWallpaperPath, SPIF_UPDATEINIFILE | SPIF_SENDCHANGE);
+            savedWallpaperPath = null;
         }
 
         private static void SetWallpaper(Image image)
